@@ -4,7 +4,7 @@
  * A plain simulation, not a copy of any driver: it keeps sessions, signal configurations,
  * attributes, results, calsets and calibration kits in memory and computes every result from
  * what it was told, through a simulated device under test and a simulated instrument with
- * systematic errors. ../../README.md and shared/STANDIN.md describe its behaviour. It exports
+ * systematic errors. The README describes its behaviour. It exports
  * every RFmxVNA_* entry point that src/Internal/RFmxVnaMXNativeMethods.cs declares, plus the
  * StandInInstr_* entry points the managed stand-in uses to open sessions and manage signals.
  * One mutex guards all state.
