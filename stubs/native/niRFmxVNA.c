@@ -1753,63 +1753,29 @@ EXPORT i32 ELEMENT(GetPortConnectors)(intptr_t h, const char *sel, i32 size, cha
 }
 
 /* Array fields of an element: the types, the frequencies and the four S-parameters. */
-EXPORT i32 ELEMENT(SetTypes)(intptr_t h, const char *sel, const i32 *types, i32 size)
-{
-    Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel);
-    if (!rc && !(rc = selected_element(&c, &e))) {
-        free(e->types);
-        e->ntypes = types && size > 0 ? size : 0;
-        e->types = dup_mem(types, sizeof(i32) * e->ntypes);
-    }
-    return finish(&c, rc);
-}
-
-EXPORT i32 ELEMENT(GetTypes)(intptr_t h, const char *sel, i32 *types, i32 size, i32 *actual)
-{
-    Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel);
-    if (!rc && !(rc = selected_element(&c, &e))) put_array(types, e->types, e->ntypes, sizeof(i32), size, actual);
-    return finish(&c, rc);
-}
-
-EXPORT i32 ELEMENT(SParameterSetFrequency)(intptr_t h, const char *sel, const double *f, i32 size)
-{
-    Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel);
-    if (!rc && !(rc = selected_element(&c, &e))) {
-        free(e->f);
-        e->nf = f && size > 0 ? size : 0;
-        e->f = dup_mem(f, sizeof(double) * e->nf);
-    }
-    return finish(&c, rc);
-}
-
-EXPORT i32 ELEMENT(SParameterGetFrequency)(intptr_t h, const char *sel, double *f, i32 size, i32 *actual)
-{
-    Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel);
-    if (!rc && !(rc = selected_element(&c, &e))) put_array(f, e->f, e->nf, sizeof(double), size, actual);
-    return finish(&c, rc);
-}
-
-#define ELEMENT_SPARAM(Name, index) \
-EXPORT i32 ELEMENT(SParameterSet##Name)(intptr_t h, const char *sel, const cd *v, i32 size) \
+#define ELEMENT_ARRAY(Getter, Setter, ctype, data, count) \
+EXPORT i32 Setter(intptr_t h, const char *sel, const ctype *v, i32 size) \
 { \
     Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel); \
     if (!rc && !(rc = selected_element(&c, &e))) { \
-        free(e->s[index]); \
-        e->ns[index] = v && size > 0 ? size : 0; \
-        e->s[index] = dup_mem(v, sizeof(cd) * e->ns[index]); \
+        free(e->data); \
+        e->count = v && size > 0 ? size : 0; \
+        e->data = dup_mem(v, sizeof(ctype) * e->count); \
     } \
     return finish(&c, rc); \
 } \
-EXPORT i32 ELEMENT(SParameterGet##Name)(intptr_t h, const char *sel, cd *v, i32 size, i32 *actual) \
+EXPORT i32 Getter(intptr_t h, const char *sel, ctype *v, i32 size, i32 *actual) \
 { \
     Ctx c; Element *e = NULL; i32 rc = begin(&c, h, sel); \
-    if (!rc && !(rc = selected_element(&c, &e))) put_array(v, e->s[index], e->ns[index], sizeof(cd), size, actual); \
+    if (!rc && !(rc = selected_element(&c, &e))) put_array(v, e->data, e->count, sizeof(ctype), size, actual); \
     return finish(&c, rc); \
 }
-ELEMENT_SPARAM(S11, 0)
-ELEMENT_SPARAM(S12, 1)
-ELEMENT_SPARAM(S21, 2)
-ELEMENT_SPARAM(S22, 3)
+ELEMENT_ARRAY(ELEMENT(GetTypes), ELEMENT(SetTypes), i32, types, ntypes)
+ELEMENT_ARRAY(ELEMENT(SParameterGetFrequency), ELEMENT(SParameterSetFrequency), double, f, nf)
+ELEMENT_ARRAY(ELEMENT(SParameterGetS11), ELEMENT(SParameterSetS11), cd, s[0], ns[0])
+ELEMENT_ARRAY(ELEMENT(SParameterGetS12), ELEMENT(SParameterSetS12), cd, s[1], ns[1])
+ELEMENT_ARRAY(ELEMENT(SParameterGetS21), ELEMENT(SParameterSetS21), cd, s[2], ns[2])
+ELEMENT_ARRAY(ELEMENT(SParameterGetS22), ELEMENT(SParameterSetS22), cd, s[3], ns[3])
 
 /* Reads a one-port Touchstone file into the element's frequencies and S11. */
 EXPORT i32 ELEMENT(SParameterSetFromFile)(intptr_t h, const char *sel, const char *path)
