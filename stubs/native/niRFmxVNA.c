@@ -1363,16 +1363,16 @@ static void write_values(FILE *file, const char *label, const double *v, int n)
     fputc('\n', file);
 }
 
-/* Reads "label n v1 ... vn" from a line into a new array; n counts values, twice n for complex ones. */
-static int read_values(const char *line, const char *label, int per_item, double **v, int *n)
+/* Reads "label n v1 ... vn" from a line into a new array of n values. */
+static int read_values(const char *line, const char *label, double **v, int *n)
 {
     size_t len = strlen(label);
     char *end;
     if (strncmp(line, label, len) || line[len] != ' ') return 0;
     long count = strtol(line + len, &end, 10);
     if (end == line + len || count < 0 || count > 10000000) return 0;
-    *v = malloc(sizeof(double) * (count * per_item + 1));
-    for (long i = 0; i < count * per_item; i++) {
+    *v = malloc(sizeof(double) * (count + 1));
+    for (long i = 0; i < count; i++) {
         const char *p = end;
         (*v)[i] = strtod(p, &end);
         if (end == p) { free(*v); *v = NULL; return 0; }
@@ -1426,8 +1426,8 @@ EXPORT i32 RFmxVNA_CalsetLoadFromFile(intptr_t h, const char *sel, const char *n
     Calset *cs = calloc(1, sizeof *cs);
     double *d = NULL, *t = NULL;
     int nd = 0, nt = 0, good = lines[4] && !strcmp(lines[0], "calset") && !strncmp(lines[1], "ports ", 6)
-        && read_values(lines[2], "frequencies", 1, &cs->f, &cs->n)
-        && read_values(lines[3], "directivity", 1, &d, &nd) && read_values(lines[4], "tracking", 1, &t, &nt)
+        && read_values(lines[2], "frequencies", &cs->f, &cs->n)
+        && read_values(lines[3], "directivity", &d, &nd) && read_values(lines[4], "tracking", &t, &nt)
         && nd == 2 * cs->n && nt == 2 * cs->n;
     if (good) {
         const char *bad;
@@ -1881,7 +1881,7 @@ static int number_field(const char *line, const char *label, double *out, int co
 {
     double *v;
     int n;
-    if (!read_values(line, label, 1, &v, &n)) return 0;
+    if (!read_values(line, label, &v, &n)) return 0;
     int ok = n == count;
     if (ok) memcpy(out, v, sizeof(double) * count);
     free(v);
@@ -1919,15 +1919,15 @@ EXPORT i32 RFmxVNA_CalkitManagerImportCalkit(intptr_t h, const char *sel, const 
                    || number_field(line, "element-values", e->d, EL_DOUBLES))) {
         } else if (e && number_field(line, "element-ints", ints, EL_INTS)) {
             for (int j = 0; j < EL_INTS; j++) e->i[j] = (i32)ints[j];
-        } else if (e && read_values(line, "element-types", 1, &v, &n)) {
+        } else if (e && read_values(line, "element-types", &v, &n)) {
             e->types = realloc(e->types, sizeof(i32) * (n + 1));
             for (int j = 0; j < n; j++) e->types[j] = (i32)v[j];
             e->ntypes = n;
-        } else if (e && read_values(line, "element-frequencies", 1, &v, &e->nf)) {
+        } else if (e && read_values(line, "element-frequencies", &v, &e->nf)) {
             free(e->f);
             e->f = v;
             v = NULL;
-        } else if (e && sparameter < 4 && read_values(line, "element-sparameter", 1, &v, &n) && n % 2 == 0) {
+        } else if (e && sparameter < 4 && read_values(line, "element-sparameter", &v, &n) && n % 2 == 0) {
             e->s[sparameter] = (cd *)v;
             e->ns[sparameter++] = n / 2;
             v = NULL;
