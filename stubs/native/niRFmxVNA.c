@@ -504,15 +504,21 @@ static i32 parse_selector(Ctx *c, const char *selector)
     return 0;
 }
 
-/* Locks, resolves the session, parses the selector and finds its signal. */
-static i32 begin(Ctx *c, intptr_t handle, const char *selector)
+/* Locks and resolves the session; finish() unlocks. */
+static i32 begin_session(Ctx *c, intptr_t handle)
 {
     memset(c, 0, sizeof *c);
     c->sparam = c->wave = c->calstep = c->segment = NONE;
     pthread_mutex_lock(&lock);
     if (!(c->session = session_of(handle))) return fail(c, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    i32 rc = parse_selector(c, selector);
-    if (rc) return rc;
+    return 0;
+}
+
+/* Locks, resolves the session, parses the selector and finds its signal. */
+static i32 begin(Ctx *c, intptr_t handle, const char *selector)
+{
+    i32 rc = begin_session(c, handle);
+    if (rc || (rc = parse_selector(c, selector))) return rc;
     const char *name = c->signal_name ? c->signal_name : DEFAULT_SIGNAL;
     if (!(c->signal = signal_find(c->session, name))) return fail(c, E_SIGNAL, "The signal '%s' does not exist.", name);
     return 0;
@@ -546,42 +552,35 @@ EXPORT i32 StandInInstr_Open(const char *resource, const char *options, intptr_t
 
 EXPORT i32 StandInInstr_Close(intptr_t handle)
 {
-    pthread_mutex_lock(&lock);
-    Session *ss = session_of(handle);
-    i32 rc = 0;
-    if (!ss) rc = fail(NULL, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    else {
-        for (int i = 0; i < ss->signals.count; i++) signal_free(ss->signals.items[i]);
-        ss->signals.count = 0;
-        ss->open = 0;
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
+    if (!rc) {
+        for (int i = 0; i < c.session->signals.count; i++) signal_free(c.session->signals.items[i]);
+        c.session->signals.count = 0;
+        c.session->open = 0;
     }
-    pthread_mutex_unlock(&lock);
-    return rc;
+    return finish(&c, rc);
 }
 
 EXPORT i32 StandInInstr_CheckIfSignalExists(intptr_t handle, const char *name, i32 *exists, i32 *mode)
 {
-    pthread_mutex_lock(&lock);
-    Session *ss = session_of(handle);
-    Signal *s = ss ? signal_find(ss, name ? name : "") : NULL;
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
+    Signal *s = rc ? NULL : signal_find(c.session, name ? name : "");
     *exists = s != NULL;
     *mode = s ? s->mode : 0;
-    i32 rc = ss ? 0 : fail(NULL, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    pthread_mutex_unlock(&lock);
-    return rc;
+    return finish(&c, rc);
 }
 
 EXPORT i32 StandInInstr_CreateDefaultSignalConfiguration(intptr_t handle, const char *name, i32 personality)
 {
-    Ctx c = {0};
-    pthread_mutex_lock(&lock);
-    i32 rc = 0;
-    if (!(c.session = session_of(handle))) rc = fail(&c, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    else if (personality < 1 || personality > 31) rc = fail(&c, E_ARGUMENT, "Personality %d is not valid.", personality);
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
+    if (rc) return finish(&c, rc);
+    if (personality < 1 || personality > 31) rc = fail(&c, E_ARGUMENT, "Personality %d is not valid.", personality);
     else if (signal_find(c.session, name ? name : "")) rc = fail(&c, E_EXISTS, "The signal '%s' exists.", name);
     else signal_new(c.session, name ? name : "", 1 << (personality - 1));
-    pthread_mutex_unlock(&lock);
-    return rc;
+    return finish(&c, rc);
 }
 
 /* ---------------------------------------------------------------- signal configurations */
@@ -595,12 +594,11 @@ static const char *bare_name(const char *name)
 
 EXPORT i32 RFmxVNA_CreateSignalConfiguration(intptr_t handle, const char *selector)
 {
-    Ctx c = {0};
-    pthread_mutex_lock(&lock);
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
     const char *name = bare_name(selector);
-    i32 rc = 0;
-    if (!(c.session = session_of(handle))) rc = fail(&c, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    else if (strchr(name, '/') || !*name) rc = fail(&c, E_ARGUMENT, "'%s' is not a valid signal name.", name);
+    if (rc) return finish(&c, rc);
+    if (strchr(name, '/') || !*name) rc = fail(&c, E_ARGUMENT, "'%s' is not a valid signal name.", name);
     else if (signal_find(c.session, name)) rc = fail(&c, E_EXISTS, "The signal '%s' exists.", name);
     else signal_new(c.session, name, 4096);
     return finish(&c, rc);
@@ -608,13 +606,12 @@ EXPORT i32 RFmxVNA_CreateSignalConfiguration(intptr_t handle, const char *select
 
 EXPORT i32 RFmxVNA_CloneSignalConfiguration(intptr_t handle, const char *oldName, const char *newName)
 {
-    Ctx c = {0};
-    pthread_mutex_lock(&lock);
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
     const char *from = bare_name(oldName), *to = bare_name(newName);
     Signal *source = NULL;
-    i32 rc = 0;
-    if (!(c.session = session_of(handle))) rc = fail(&c, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    else if (!(source = signal_find(c.session, from))) rc = fail(&c, E_SIGNAL, "The signal '%s' does not exist.", from);
+    if (rc) return finish(&c, rc);
+    if (!(source = signal_find(c.session, from))) rc = fail(&c, E_SIGNAL, "The signal '%s' does not exist.", from);
     else if (!newName || !*newName || strchr(to, '/')) rc = fail(&c, E_ARGUMENT, "'%s' is not a valid signal name.", newName ? newName : "");
     else if (signal_find(c.session, to)) rc = fail(&c, E_EXISTS, "The signal '%s' exists.", to);
     else {
@@ -636,13 +633,12 @@ EXPORT i32 RFmxVNA_CloneSignalConfiguration(intptr_t handle, const char *oldName
 
 EXPORT i32 RFmxVNA_DeleteSignalConfiguration(intptr_t handle, const char *name)
 {
-    Ctx c = {0};
-    pthread_mutex_lock(&lock);
+    Ctx c;
+    i32 rc = begin_session(&c, handle);
     const char *bare = bare_name(name);
     int index = -1;
-    i32 rc = 0;
-    if (!(c.session = session_of(handle))) rc = fail(&c, E_HANDLE, "Handle %ld is unknown or closed.", (long)handle);
-    else if ((index = signal_index(c.session, bare)) < 0) rc = fail(&c, E_SIGNAL, "The signal '%s' does not exist.", bare);
+    if (rc) return finish(&c, rc);
+    if ((index = signal_index(c.session, bare)) < 0) rc = fail(&c, E_SIGNAL, "The signal '%s' does not exist.", bare);
     else {
         signal_free(c.session->signals.items[index]);
         list_remove_at(&c.session->signals, index);
