@@ -103,6 +103,7 @@ public class SignalConfigurationTests : InstrumentTest
     public void SelectorNamingTheSignalIsRejected()
     {
         Assert.Throws<ArgumentException>(() => Vna.SetPowerLevel("signal::other", 0));
+        Assert.Throws<ArgumentException>(() => Vna.SetPowerLevel("port::port1/Signal::other", 0));
         Assert.Throws<ArgumentNullException>(() => Vna.GetPowerLevel(null, out _));
         Assert.Throws<ArgumentNullException>(() => Vna.SetSelectedPorts("", null));
     }

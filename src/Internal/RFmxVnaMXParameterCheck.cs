@@ -52,10 +52,10 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         internal static string ValidateAndUpdateSelectorString(string selectorString, string signalName)
         {
             ValidateNotNull(selectorString, "selectorString");
-            // A selector that already carries the signal prefix is rejected, because the signal
-            // part is always prepended below and would otherwise appear twice. The match ignores
-            // case.
-            if (selectorString.StartsWith(RFmxVnaMXBuildStringUtility.SignalStringPrefix, StringComparison.OrdinalIgnoreCase))
+            // A selector that already carries the signal prefix anywhere is rejected, because the
+            // signal part is always prepended below and would otherwise appear twice. The match
+            // ignores case.
+            if (selectorString.Contains(RFmxVnaMXBuildStringUtility.SignalStringPrefix, StringComparison.OrdinalIgnoreCase))
             {
                 throw RFmxVnaMXExceptionBuilder.InvalidSelectorStringException("selectorString");
             }
