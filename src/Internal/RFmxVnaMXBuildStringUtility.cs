@@ -83,30 +83,30 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         /// "port::1" and ("signal::a", "PORT::1") gives "signal::a/PORT::1". A null ID throws from
         /// StartsWith.
         /// </summary>
-        internal static string BuildPortString(string selectorString, string portStringString)
+        internal static string BuildPortString(string selectorString, string portString)
         {
             StringBuilder stringBldr = new StringBuilder();
 
             if (string.IsNullOrEmpty(selectorString))
             {
-                if (portStringString.StartsWith(PortStringPrefix, StringComparison.OrdinalIgnoreCase))
+                if (portString.StartsWith(PortStringPrefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    stringBldr.Append(portStringString);
+                    stringBldr.Append(portString);
                 }
                 else
                 {
-                    stringBldr.AppendFormat("{0}{1}", PortStringPrefix, portStringString);
+                    stringBldr.AppendFormat("{0}{1}", PortStringPrefix, portString);
                 }
             }
             else
             {
-                if (portStringString.StartsWith(PortStringPrefix, StringComparison.OrdinalIgnoreCase))
+                if (portString.StartsWith(PortStringPrefix, StringComparison.OrdinalIgnoreCase))
                 {
-                    stringBldr.AppendFormat("{0}/{1}", selectorString, portStringString);
+                    stringBldr.AppendFormat("{0}/{1}", selectorString, portString);
                 }
                 else
                 {
-                    stringBldr.AppendFormat("{0}/{1}{2}", selectorString, PortStringPrefix, portStringString);
+                    stringBldr.AppendFormat("{0}/{1}{2}", selectorString, PortStringPrefix, portString);
                 }
             }
 

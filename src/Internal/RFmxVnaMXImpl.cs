@@ -1048,16 +1048,16 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
              // Through this waveform service, the waveform's internal buffer is filled directly,
              // with no extra copy. The data is invalidated first, and the buffer is requested at
              // exactly actualArraySize samples.
-             var complexWaveformServie2 = ((IServiceProvider)data).GetService(typeof(NationalInstruments.Restricted.IComplexWaveformService2<ComplexSingle>)) as NationalInstruments.Restricted.IComplexWaveformService2<ComplexSingle>;
-             complexWaveformServie2.InvalidateData();
-             emptyArray = complexWaveformServie2.RequestBuffer(actualArraySize).Array;
+             var complexWaveformService = ((IServiceProvider)data).GetService(typeof(NationalInstruments.Restricted.IComplexWaveformService2<ComplexSingle>)) as NationalInstruments.Restricted.IComplexWaveformService2<ComplexSingle>;
+             complexWaveformService.InvalidateData();
+             emptyArray = complexWaveformService.RequestBuffer(actualArraySize).Array;
 
              errStatus = TestForError(RFmxVnaMXNativeMethods.IQFetchData(InstrHandle, selectorString, timeout, out deltaTime, out t0, ref emptyArray, actualArraySize, out emptyArraySize));
              // Timing is set without raising a change event. A single OnChanged call covering all
              // samples then reports the new data and timing together. Start time is t0 and the
              // interval is deltaTime, both in seconds as the driver reports them.
-             complexWaveformServie2.SetTimingNoChangedEvent(PrecisionWaveformTiming.CreateWithRegularInterval(new PrecisionTimeSpan(t0), new PrecisionTimeSpan(deltaTime)));
-             complexWaveformServie2.OnChanged(0, data.SampleCount, NationalInstruments.Restricted.WaveformChangeType.All);
+             complexWaveformService.SetTimingNoChangedEvent(PrecisionWaveformTiming.CreateWithRegularInterval(new PrecisionTimeSpan(t0), new PrecisionTimeSpan(deltaTime)));
+             complexWaveformService.OnChanged(0, data.SampleCount, NationalInstruments.Restricted.WaveformChangeType.All);
           }
           return errStatus;
         }
@@ -1289,9 +1289,9 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         /// The split drops empty entries, so an empty or all-comma string gives an empty array
         /// rather than [""]. Names cannot contain commas.
         /// </summary>
-        internal static String[] SplitStringByComma(string commaSeperatedString)
+        internal static String[] SplitStringByComma(string commaSeparatedString)
         {
-            return commaSeperatedString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return commaSeparatedString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         internal int ConfigurevCalFixtureData(string selectorString, double[] frequency, ComplexDouble[] s11, ComplexDouble[] s21, ComplexDouble[] s12, ComplexDouble[] s22, int arraySize, int sParameterOrientation)

@@ -70,10 +70,10 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         /// If yes returns the common size of the array parameters.
         /// Zero-length arrays and null parameters are ignored.
         /// </summary>
-        /// <param name="arrayParamterNames">Array parameter names matching array parameter ordering</param>
+        /// <param name="arrayParameterNames">Array parameter names matching array parameter ordering</param>
         /// <param name="arrayParameters">Array parameters</param>
         /// <returns>Common size of the array parameters.</returns>
-        internal static int ValidateArrayParameterSizesAreEqual(String[] arrayParamterNames, params Array[] arrayParameters)
+        internal static int ValidateArrayParameterSizesAreEqual(String[] arrayParameterNames, params Array[] arrayParameters)
         {
             // Stays 0 when every array is null or empty, so callers get zero as the common size in
             // that case.
@@ -97,7 +97,7 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
                     {
                         // The message lists every non-null parameter, including empty ones that
                         // took no part in the mismatch.
-                        throw RFmxVnaMXExceptionBuilder.ArraySizeMismatch(GetNonNullArrayParameterNames(arrayParamterNames, arrayParameters));
+                        throw RFmxVnaMXExceptionBuilder.ArraySizeMismatch(GetNonNullArrayParameterNames(arrayParameterNames, arrayParameters));
                     }
                 }
             }
@@ -108,7 +108,7 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         /// Builds a comma-separated list of the names whose arrays are non-null, e.g. "a,b". The
         /// names array must be at least as long as the parameter array.
         /// </summary>
-        private static String GetNonNullArrayParameterNames(String[] arrayParamterNames, Array[] arrayParameters)
+        private static String GetNonNullArrayParameterNames(String[] arrayParameterNames, Array[] arrayParameters)
         {
             StringBuilder sb = new StringBuilder();
 
@@ -116,7 +116,7 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
             {
                 if (arrayParameters[i] != null)
                 {
-                    sb.AppendFormat("{0}{1}", arrayParamterNames[i], ",");
+                    sb.AppendFormat("{0}{1}", arrayParameterNames[i], ",");
                 }
             }
 
