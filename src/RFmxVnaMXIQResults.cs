@@ -32,11 +32,11 @@ namespace NationalInstruments.RFmx.VnaMX
 
                 // The caller's selector is checked against this session's signal configuration
                 // name before the driver sees it.
-                string selectorStringVar = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
+                string updatedSelectorString = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
 
                 // The driver status code is passed back unchanged; data is written through the ref
                 // argument.
-                error = Session.Impl.IQFetchData(selectorStringVar, timeout, ref data);
+                error = Session.Impl.IQFetchData(updatedSelectorString, timeout, ref data);
             }
             finally
             {

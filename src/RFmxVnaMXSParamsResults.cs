@@ -27,9 +27,9 @@ namespace NationalInstruments.RFmx.VnaMX
             {
                 Session.SessionFunctionLock.EnterReadLock();
 
-                string selectorStringVar = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
+                string updatedSelectorString = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
 
-                error = Session.Impl.SParamsFetchRealData(selectorStringVar, timeout, ref realData);
+                error = Session.Impl.SParamsFetchRealData(updatedSelectorString, timeout, ref realData);
             }
             finally
             {
@@ -54,9 +54,9 @@ namespace NationalInstruments.RFmx.VnaMX
             {
                 Session.SessionFunctionLock.EnterReadLock();
 
-                string selectorStringVar = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
+                string updatedSelectorString = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
 
-                error = Session.Impl.SParamsFetchComplexData(selectorStringVar, timeout, ref complexData);
+                error = Session.Impl.SParamsFetchComplexData(updatedSelectorString, timeout, ref complexData);
             }
             finally
             {

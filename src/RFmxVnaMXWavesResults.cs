@@ -27,9 +27,9 @@ namespace NationalInstruments.RFmx.VnaMX
             {
                 Session.SessionFunctionLock.EnterReadLock();
 
-                string selectorStringVar = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
+                string updatedSelectorString = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
 
-                error = Session.Impl.WavesFetchRealData(selectorStringVar, timeout, ref realData);
+                error = Session.Impl.WavesFetchRealData(updatedSelectorString, timeout, ref realData);
             }
             finally
             {
@@ -54,9 +54,9 @@ namespace NationalInstruments.RFmx.VnaMX
             {
                 Session.SessionFunctionLock.EnterReadLock();
 
-                string selectorStringVar = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
+                string updatedSelectorString = RFmxVnaMXParameterCheck.ValidateAndUpdateSelectorString(selectorString, Session.SignalConfigurationName);
 
-                error = Session.Impl.WavesFetchComplexData(selectorStringVar, timeout, ref complexData);
+                error = Session.Impl.WavesFetchComplexData(updatedSelectorString, timeout, ref complexData);
             }
             finally
             {
