@@ -239,25 +239,25 @@ namespace NationalInstruments.RFmx.VnaMX.Internal
         private static string AppendNumber(string prefix, Int32 number, string selector)
         {
             StringBuilder stringBldr = new StringBuilder();
-            string maximum;
+            string numberString;
 
             if (number == -1)
             {
-                maximum = AllNumberString;
+                numberString = AllNumberString;
             }
             else
             {
                 // The invariant culture keeps culture-specific negative signs out of the selector.
-                maximum = number.ToString(CultureInfo.InvariantCulture);
+                numberString = number.ToString(CultureInfo.InvariantCulture);
             }
 
             if (String.IsNullOrEmpty(selector))
             {
-                stringBldr.AppendFormat("{0}{1}", prefix, maximum);
+                stringBldr.AppendFormat("{0}{1}", prefix, numberString);
             }
             else
             {
-                stringBldr.AppendFormat("{0}/{1}{2}", selector, prefix, maximum);
+                stringBldr.AppendFormat("{0}/{1}{2}", selector, prefix, numberString);
             }
             return stringBldr.ToString();
         }
